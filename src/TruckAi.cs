@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class TruckAi : MonoBehaviour {
+
+	private NavMeshAgent agent;
+	private bool isGameStart;
+	public GameObject truckEnemy;
+	
+	// Use this for initialization
+	void Start () {
+
+		isGameStart=false;
+		Invoke("GameStart",2f);
+		agent=GetComponent<NavMeshAgent>();
+		GameObject myDes=GameObject.Find("truckDestination");
+		transform.LookAt(myDes.transform.position);
+		agent.destination=myDes.transform.position;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if(isGameStart){
+
+			if(agent.remainingDistance<=2){
+
+				Instantiate(truckEnemy);
+				Instantiate(truckEnemy);
+				Instantiate(truckEnemy);
+				GetComponent<TruckAi>().enabled=false;
+			}
+
+		}
+	
+	}
+	void GameStart(){
+		isGameStart=true;
+		}
+}
