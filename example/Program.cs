@@ -24,8 +24,12 @@ public static class Commands {
 		Engine.Step();
 		if (words[0] == "show") {
 			Engine.Show();
-		} else if (words[0] == "kill" && GameObject.Find("LevelHandler") != null) {
-			GameObject.Find("LevelHandler").GetComponent<Score>().noOfEnemiesKilled++;
+		} else if (words[0] == "kill") {
+			if (GameObject.Find("LevelHandler") == null) {
+				Console.WriteLine("there are no enemies here");
+			} else {
+				GameObject.Find("LevelHandler").GetComponent<Score>().noOfEnemiesKilled++;
+			}
 		} else if ((words[0] == "click" && words.Length == 2) || (words[0] == "send" && words.Length >= 3)) {
 			GameObject target = GameObject.Find(words[1]);
 			if (target == null) {
