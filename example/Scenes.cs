@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 // The engine's part that the scene files would do: builds each scene's objects, in build order.
 public static class Scenes {
-	public static readonly string[] buildOrder = { "Loading", "GP01", "GamePlayRegion01", "SnowScene", "GamePlayRegion04", "DesertScene" };
+	static readonly string[] buildOrder = { "Loading", "GP01", "GamePlayRegion01", "SnowScene", "GamePlayRegion04", "DesertScene" };
 	static Dictionary<string, GameObject> made;
 
 	public static void Start() {
