@@ -16,8 +16,9 @@ public static class Commands {
 		if (words.Length == 0) {
 			return;
 		}
-		if (words[0] == "wait" && words.Length == 2) {
-			Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+		float number = 0;
+		if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number)) {
+			Engine.Run(number);
 			return;
 		}
 		// a frame first, so that what was just shown or loaded has started
@@ -30,7 +31,7 @@ public static class Commands {
 			} else {
 				GameObject.Find("LevelHandler").GetComponent<Score>().noOfEnemiesKilled++;
 			}
-		} else if ((words[0] == "click" && words.Length == 2) || (words[0] == "send" && words.Length >= 3)) {
+		} else if ((words[0] == "click" && words.Length == 2) || (words[0] == "send" && (words.Length == 3 || float.TryParse(words[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number)))) {
 			GameObject target = GameObject.Find(words[1]);
 			if (target == null) {
 				Console.WriteLine(words[1] + " is not on screen");
@@ -39,7 +40,7 @@ public static class Commands {
 				target.SendMessage("OnClick");
 				Engine.Step();
 			} else {
-				target.SendMessage(words[2], words.Length > 3 ? float.Parse(words[3], CultureInfo.InvariantCulture) : null);
+				target.SendMessage(words[2], words.Length > 3 ? number : null);
 			}
 		} else {
 			Console.WriteLine("commands: click NAME, wait SECONDS, kill, send NAME METHOD [NUMBER], show, quit");

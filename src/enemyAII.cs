@@ -36,7 +36,7 @@ public class enemyAII : MonoBehaviour {
 
 			if(isChange){
 
-				if(agent.remainingDistance<=1){
+				if(!agent.pathPending && agent.remainingDistance<=1){
 					
 					if(modeObj.positions[assignPos].tag=="hideP"){
 

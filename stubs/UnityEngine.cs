@@ -304,17 +304,33 @@ namespace UnityEngine {
 		}
 	}
 
-	// No navigation mesh: the agent moves its object straight toward the destination at its speed.
+	// No navigation mesh: the agent moves its object straight toward the destination at its speed. As in Unity, a new
+	// destination's path is pending for a frame; till then remainingDistance is still that of the old path.
 	public class NavMeshAgent : Behaviour {
-		public Vector3 destination;
+		Vector3 requested, path;
+		double requestedAt;
 		public float speed = 3.5f;
 
-		public float remainingDistance { get { return (destination - transform.position).magnitude; } }
+		public Vector3 destination {
+			get { return requested; }
+			set { requested = value; requestedAt = Engine.time; pathPending = true; }
+		}
+
+		public bool pathPending { get; private set; }
+
+		public float remainingDistance { get { return (path - transform.position).magnitude; } }
 
 		void Update() {
+			if (pathPending && Engine.time > requestedAt) {
+				path = requested;
+				pathPending = false;
+			}
+			if (pathPending) {
+				return;
+			}
 			float step = speed * Time.deltaTime;
 			float left = remainingDistance;
-			transform.position = left <= step ? destination : transform.position + (destination - transform.position) * (step / left);
+			transform.position = left <= step ? path : transform.position + (path - transform.position) * (step / left);
 		}
 	}
 
