@@ -31,7 +31,7 @@ public static class Commands {
 			} else {
 				GameObject.Find("LevelHandler").GetComponent<Score>().noOfEnemiesKilled++;
 			}
-		} else if ((words[0] == "click" && words.Length == 2) || (words[0] == "send" && (words.Length == 3 || float.TryParse(words[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number)))) {
+		} else if ((words[0] == "click" && words.Length == 2) || (words[0] == "send" && words.Length >= 3 && (words.Length == 3 || float.TryParse(words[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number)))) {
 			GameObject target = GameObject.Find(words[1]);
 			if (target == null) {
 				Console.WriteLine(words[1] + " is not on screen");

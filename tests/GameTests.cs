@@ -65,9 +65,9 @@ public class GameTests {
 
 	[Fact]
 	public void StartUpOpensTheMenuAfterThreeSeconds() {
-		Play("wait 2.9", "wait soon", "send LoadingScene Start much");
+		Play("wait 2.9", "wait soon", "send LoadingScene Start much", "send");
 		Assert.Equal("Loading", Application.loadedLevelName);
-		Assert.Equal(2, Count("commands: click NAME"));
+		Assert.Equal(3, Count("commands: click NAME"));
 		Play("wait 0.2");
 		Assert.Equal("GP01", Application.loadedLevelName);
 		Assert.True(Shown("btnPlay"));
