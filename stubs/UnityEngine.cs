@@ -312,7 +312,6 @@ namespace UnityEngine {
 		public float speed = 3.5f;
 
 		public Vector3 destination {
-			get { return requested; }
 			set { requested = value; requestedAt = Engine.time; pathPending = true; }
 		}
 
