@@ -3,13 +3,13 @@ using UnityEngine;
 public class ButtonClicksForGamePlay : MonoBehaviour {
 
     private GameObject playerObj;
-	private GameObject objFinder;
-	private GameObject HudPanell;
-	private GameObject PausePanell;
-	private GameObject FailedPanelll;
+	private GameObject levelHandlerObj;
+	private GameObject hudPanel;
+	private GameObject pausePanel;
+	private GameObject failedPanel;
 	private GameObject gunView;
-	private GameObject m24Gunn;
-	private GameObject RADARCamera;
+	private GameObject m24Gun;
+	private GameObject radarCamera;
 	private GameObject BloodImage;
 	private GameObject BlackImage;
 	private SoundHandler soundObj;
@@ -17,17 +17,17 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		objFinder=GameObject.Find("LevelHandler");
-		HudPanell=objFinder.GetComponent<LevelHandler>().HudPanel;
-		playerObj=objFinder.GetComponent<LevelHandler>().Player;
-		PausePanell=objFinder.GetComponent<LevelHandler>().PauseGamePanel;
-		FailedPanelll=objFinder.GetComponent<LevelHandler>().FailedPanel;
-		gunView=objFinder.GetComponent<LevelHandler>().gunView;
-		m24Gunn=objFinder.GetComponent<LevelHandler>().m24_gun;
-		RADARCamera=objFinder.GetComponent<LevelHandler>().RadarCam;
-		BloodImage=objFinder.GetComponent<LevelHandler>().RedBlood;
-		BlackImage=objFinder.GetComponent<LevelHandler>().SpBlack;
-		soundObj=objFinder.GetComponent<SoundHandler>();
+		levelHandlerObj=GameObject.Find("LevelHandler");
+		hudPanel=levelHandlerObj.GetComponent<LevelHandler>().HudPanel;
+		playerObj=levelHandlerObj.GetComponent<LevelHandler>().Player;
+		pausePanel=levelHandlerObj.GetComponent<LevelHandler>().PauseGamePanel;
+		failedPanel=levelHandlerObj.GetComponent<LevelHandler>().FailedPanel;
+		gunView=levelHandlerObj.GetComponent<LevelHandler>().gunView;
+		m24Gun=levelHandlerObj.GetComponent<LevelHandler>().m24_gun;
+		radarCamera=levelHandlerObj.GetComponent<LevelHandler>().RadarCam;
+		BloodImage=levelHandlerObj.GetComponent<LevelHandler>().RedBlood;
+		BlackImage=levelHandlerObj.GetComponent<LevelHandler>().SpBlack;
+		soundObj=levelHandlerObj.GetComponent<SoundHandler>();
 		currentSceneName=Application.loadedLevelName;
 		
 	}
@@ -42,10 +42,10 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
 		if(name=="btnPause")
 		{
 			playerObj.GetComponent<FPSInputController>().enabled=false;
-			HudPanell.SetActive(false);
-			PausePanell.SetActive(true);
+			hudPanel.SetActive(false);
+			pausePanel.SetActive(true);
 			HidingGunMethod();
-			RADARCamera.SetActive(false);
+			radarCamera.SetActive(false);
 			Time.timeScale=0.0F;
 		}else if(name=="btnNext"){
 
@@ -91,11 +91,11 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
 		}else if (name=="btnResume"){
 			Time.timeScale=1.0F;
 			playerObj.GetComponent<FPSInputController>().enabled=true;
-			RADARCamera.SetActive(true);
+			radarCamera.SetActive(true);
 			gunView.SetActive(true);
-			PausePanell.SetActive(false);
-			HudPanell.SetActive(true);
-			m24Gunn.SetActive(true);
+			pausePanel.SetActive(false);
+			hudPanel.SetActive(true);
+			m24Gun.SetActive(true);
 			print("rr");
 		}
 
@@ -103,8 +103,8 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
 	
 	void HidingGunMethod(){
 		GameObject.Find("Player").GetComponent<FPSInputController>().enabled=false;
-		m24Gunn.GetComponent<Gun>().Zooming=false;
-		m24Gunn.SetActive(false);
+		m24Gun.GetComponent<Gun>().Zooming=false;
+		m24Gun.SetActive(false);
 	}
 
 	void LoadedLevelNext(){

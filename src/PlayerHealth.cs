@@ -3,8 +3,8 @@ using System.Collections;
 
 public class PlayerHealth : MonoBehaviour {
 
-	private GameObject levelhandlerObj;
-	private GameObject failedPanel,hudPanel,gunVieww,m24_gun,PlayerHitImage;
+	private GameObject levelHandlerObj;
+	private GameObject failedPanel,hudPanel,gunView,m24_gun,PlayerHitImage;
 	public GameObject RadarCamera;
 	public GameObject healthBar;
 	public float healthValue;
@@ -13,12 +13,12 @@ public class PlayerHealth : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	    healthValue=1f;
-		levelhandlerObj=GameObject.Find("LevelHandler");
-		failedPanel=levelhandlerObj.GetComponent<LevelHandler>().FailedPanel;
-		hudPanel=levelhandlerObj.GetComponent<LevelHandler>().HudPanel;
-		gunVieww=levelhandlerObj.GetComponent<LevelHandler>().gunView;
-		m24_gun=levelhandlerObj.GetComponent<LevelHandler>().m24_gun;
-		PlayerHitImage=levelhandlerObj.GetComponent<LevelHandler>().playerHitImage;
+		levelHandlerObj=GameObject.Find("LevelHandler");
+		failedPanel=levelHandlerObj.GetComponent<LevelHandler>().FailedPanel;
+		hudPanel=levelHandlerObj.GetComponent<LevelHandler>().HudPanel;
+		gunView=levelHandlerObj.GetComponent<LevelHandler>().gunView;
+		m24_gun=levelHandlerObj.GetComponent<LevelHandler>().m24_gun;
+		PlayerHitImage=levelHandlerObj.GetComponent<LevelHandler>().playerHitImage;
 	}
 	
 	// Update is called once per frame
@@ -41,7 +41,7 @@ public class PlayerHealth : MonoBehaviour {
 			AudioListener.volume=0.0f;
 			RadarCamera.SetActive(false);
 			hudPanel.SetActive(false);
-			gunVieww.SetActive(false);
+			gunView.SetActive(false);
 			if(!isShowAd){
 				isShowAd=true;
 				ShowIntersertialAdds();

@@ -5,13 +5,13 @@ public class Score : MonoBehaviour {
 	public int noOfEnemiesKilled;
 	private int needToKillInLevel,currentLevelNumber;
 	private GameObject playerObj;
-	private GameObject objFinder;
-	private GameObject HudPanell;
-	private GameObject PausePanell;
+	private GameObject levelHandlerObj;
+	private GameObject hudPanel;
+	private GameObject pausePanel;
 	private GameObject missionComPanel;
 	private GameObject gunView;
-	private GameObject m24Gunn;
-	private GameObject RADARCamera;
+	private GameObject m24Gun;
+	private GameObject radarCamera;
 	private string modeVisePrefs;
 	public UILabel target;
 	public UILabel killEnemy;
@@ -41,14 +41,14 @@ public class Score : MonoBehaviour {
 		AssignKilledTask(currentLevelNumber);
 		noOfEnemiesKilled=0;
 		InvokeRepeating("GameStatusChecker",2f,0.5f);
-		objFinder=GameObject.Find("LevelHandler");
-		HudPanell=objFinder.GetComponent<LevelHandler>().HudPanel;
-		playerObj=objFinder.GetComponent<LevelHandler>().Player;
-		PausePanell=objFinder.GetComponent<LevelHandler>().PauseGamePanel;
-		missionComPanel=objFinder.GetComponent<LevelHandler>().MissionCompletePanel;
-		gunView=objFinder.GetComponent<LevelHandler>().gunView;
-		m24Gunn=objFinder.GetComponent<LevelHandler>().m24_gun;
-		RADARCamera=objFinder.GetComponent<LevelHandler>().RadarCam;
+		levelHandlerObj=GameObject.Find("LevelHandler");
+		hudPanel=levelHandlerObj.GetComponent<LevelHandler>().HudPanel;
+		playerObj=levelHandlerObj.GetComponent<LevelHandler>().Player;
+		pausePanel=levelHandlerObj.GetComponent<LevelHandler>().PauseGamePanel;
+		missionComPanel=levelHandlerObj.GetComponent<LevelHandler>().MissionCompletePanel;
+		gunView=levelHandlerObj.GetComponent<LevelHandler>().gunView;
+		m24Gun=levelHandlerObj.GetComponent<LevelHandler>().m24_gun;
+		radarCamera=levelHandlerObj.GetComponent<LevelHandler>().RadarCam;
 	}
 	
 	// Update is called once per frame
@@ -61,8 +61,8 @@ public class Score : MonoBehaviour {
 		if(noOfEnemiesKilled==needToKillInLevel ||noOfEnemiesKilled>needToKillInLevel)
 		{
 			HidingGunMethod();
-            HudPanell.SetActive(false);
-			RADARCamera.SetActive(false);
+            hudPanel.SetActive(false);
+			radarCamera.SetActive(false);
 			missionComPanel.SetActive(true);
 			if(!isShowAd){
 				isShowAd=true;
@@ -343,8 +343,8 @@ public class Score : MonoBehaviour {
 	}
 	void HidingGunMethod(){
 		GameObject.Find("Player").GetComponent<FPSInputController>().enabled=false;
-		m24Gunn.GetComponent<Gun>().Zooming=false;
-		m24Gunn.SetActive(false);
+		m24Gun.GetComponent<Gun>().Zooming=false;
+		m24Gun.SetActive(false);
 	}
 
 	void ShowIntersertialAdds(){
