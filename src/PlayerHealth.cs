@@ -44,7 +44,7 @@ public class PlayerHealth : MonoBehaviour {
 			gunView.SetActive(false);
 			if(!isShowAd){
 				isShowAd=true;
-				ShowIntersertialAdds();
+				ShowInterstitialAd();
 				}
 		    HidingGunMethod();
 		}
@@ -56,7 +56,7 @@ public class PlayerHealth : MonoBehaviour {
 		m24_gun.SetActive(false);
 	}
 
-	void ShowIntersertialAdds(){
+	void ShowInterstitialAd(){
 		StartCoroutine("waitforSeconds");
 		
 	}

@@ -66,7 +66,7 @@ public class Score : MonoBehaviour {
 			missionComPanel.SetActive(true);
 			if(!isShowAd){
 				isShowAd=true;
-				ShowIntersertialAdds();
+				ShowInterstitialAd();
 			}
 			CancelInvoke("GameStatusChecker");
 			Time.timeScale=0.0F;
@@ -347,7 +347,7 @@ public class Score : MonoBehaviour {
 		m24Gun.SetActive(false);
 	}
 
-	void ShowIntersertialAdds(){
+	void ShowInterstitialAd(){
 		GameObject.FindGameObjectWithTag("ads").GetComponent<GoogleMobileAdsDemoScript>().SendMessage("show_admob_interstitial");
 		
 	}
