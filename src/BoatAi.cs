@@ -10,7 +10,7 @@ public class BoatAi : MonoBehaviour {
     // Start is called before the first frame update
     void Start() {
         isReached= false;
-        Invoke("TruckStoper",20);
+        Invoke("BoatStopper",20);
     }
 
     // Update is called once per frame
@@ -19,7 +19,7 @@ public class BoatAi : MonoBehaviour {
         transform.Translate(Vector3.forward * Time.deltaTime * speed);
         }
     }
-    void TruckStoper() {
+    void BoatStopper() {
         
         isReached = true;
         foreach (var item in allEnemies) {

@@ -7,7 +7,7 @@ public class MenuTruckAi : MonoBehaviour {
     // Start is called before the first frame update
     void Start() {
         isReached= false;
-        Invoke("TruckStoper",20);
+        Invoke("TruckStopper",20);
     }
 
     // Update is called once per frame
@@ -16,7 +16,7 @@ public class MenuTruckAi : MonoBehaviour {
         transform.Translate(Vector3.forward * Time.deltaTime * speed);
         }
     }
-    void TruckStoper() {
+    void TruckStopper() {
         isReached = true;
     }
 }
