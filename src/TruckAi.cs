@@ -12,9 +12,9 @@ public class TruckAi : MonoBehaviour {
 		isGameStart=false;
 		Invoke("GameStart",2f);
 		agent=GetComponent<NavMeshAgent>();
-		GameObject myDes=GameObject.Find("truckDestination");
-		transform.LookAt(myDes.transform.position);
-		agent.destination=myDes.transform.position;
+		GameObject truckDestination=GameObject.Find("truckDestination");
+		transform.LookAt(truckDestination.transform.position);
+		agent.destination=truckDestination.transform.position;
 	}
 	
 	// Update is called once per frame
