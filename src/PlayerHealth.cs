@@ -29,7 +29,6 @@ public class PlayerHealth : MonoBehaviour {
 	public void DecreasePlayerHealth(float v){
 
 		healthValue=healthValue-v;
-		float oldVal=healthBar.GetComponent<UISlider>().sliderValue;
 
 		if(healthValue>0){
 			PlayerHitImage.SetActive (true);
