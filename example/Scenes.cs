@@ -37,7 +37,7 @@ public static class Scenes {
 		Make("mode3LockSprite", modes);
 		Make("mode4LockSprite", modes);
 		string[] panels = { "levelOneSelectionMode", "levelTwoSelectionMode", "levelThreeSelectionMode", "levelFourSelectionMode" };
-		for (int mode = 1; mode <= 4; mode++) {
+		for (int mode = 1; mode <= panels.Length; mode++) {
 			GameObject levels = Panel(panels[mode - 1], false, "btnBackLevelSelection");
 			for (int level = 1; level <= 10; level++) {
 				Make("btnLevel" + level + "Mode" + mode, levels).AddComponent<MenuButtonClicks>();
@@ -86,7 +86,7 @@ public static class Scenes {
 
 		GameObject positions = Make("positions");
 		mode.positions = new GameObject[4];
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < mode.positions.Length; i++) {
 			mode.positions[i] = Make("position" + (i + 1), positions, 10 * i - 15, 0, 30 + 4 * i);
 			mode.positions[i].tag = i % 2 == 0 ? "hideP" : "Untagged";
 		}

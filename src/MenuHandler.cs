@@ -26,7 +26,7 @@ public class MenuHandler : MonoBehaviour {
 			new GameObject[]{lockSp2Mode3, lockSp3Mode3, lockSp4Mode3, lockSp5Mode3, lockSp6Mode3, lockSp7Mode3, lockSp8Mode3, lockSp9Mode3, lockSp10Mode3},
 			new GameObject[]{lockSp2Mode4, lockSp3Mode4, lockSp4Mode4, lockSp5Mode4, lockSp6Mode4, lockSp7Mode4, lockSp8Mode4, lockSp9Mode4, lockSp10Mode4}
 		};
-		for(int mode=1;mode<=4;mode++){
+		for(int mode=1;mode<=levelLocks.Length;mode++){
 			for(int level=2;level<=10;level++){
 				ShowLock(levelLocks[mode-1][level-2],"Level"+level+"Mode"+mode);
 			}
