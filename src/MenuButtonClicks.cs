@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MenuButtonClicks : MonoBehaviour {
 	
-	GameObject menuHandlerObj, MainMenuPanel, exitDialogPanel, settingPanel;
+	GameObject menuFinder, MainMenuPanel, exitDialogPanel, settingPanel;
 	GameObject SoundOnButton, SoundOffButton, spLoading;
 	GameObject modeSelection, mode2LockSp, mode3LockSp, mode4LockSp;
 	GameObject levelOneSelectionPanel,levelTwoSelectionPanel,levelThreeSelectionPanel,
@@ -21,73 +21,73 @@ public class MenuButtonClicks : MonoBehaviour {
 
 	void Start () {
 
-		menuHandlerObj = GameObject.Find ("MenuHandler");
-		MainMenuPanel = menuHandlerObj.GetComponent<MenuHandler> ().MainMenuPanel;
+		menuFinder = GameObject.Find ("MenuHandler");
+		MainMenuPanel = menuFinder.GetComponent<MenuHandler> ().MainMenuPanel;
 
-		exitDialogPanel = menuHandlerObj.GetComponent<MenuHandler> ().ExitDialogPanel;
+		exitDialogPanel = menuFinder.GetComponent<MenuHandler> ().ExitDialogPanel;
 
-		settingPanel = menuHandlerObj.GetComponent<MenuHandler> ().SettingPanel;
+		settingPanel = menuFinder.GetComponent<MenuHandler> ().SettingPanel;
 
-		SoundOnButton = menuHandlerObj.GetComponent<MenuHandler> ().SoundOnBtn;
-		SoundOffButton = menuHandlerObj.GetComponent<MenuHandler> ().SoundOffBtn;
+		SoundOnButton = menuFinder.GetComponent<MenuHandler> ().SoundOnBtn;
+		SoundOffButton = menuFinder.GetComponent<MenuHandler> ().SoundOffBtn;
 
-		modeSelection = menuHandlerObj.GetComponent<MenuHandler> ().modeSelectionPanel;
+		modeSelection = menuFinder.GetComponent<MenuHandler> ().modeSelectionPanel;
 
-		loadingLabel = menuHandlerObj.GetComponent<MenuHandler> ().loadingSprite;
+		loadingLabel = menuFinder.GetComponent<MenuHandler> ().loadingSprite;
 
-		mode2LockSp = menuHandlerObj.GetComponent<MenuHandler> ().mode2LockSprite;
-		mode3LockSp = menuHandlerObj.GetComponent<MenuHandler> ().mode3LockSprite;
-		mode4LockSp = menuHandlerObj.GetComponent<MenuHandler> ().mode4LockSprite;
+		mode2LockSp = menuFinder.GetComponent<MenuHandler> ().mode2LockSprite;
+		mode3LockSp = menuFinder.GetComponent<MenuHandler> ().mode3LockSprite;
+		mode4LockSp = menuFinder.GetComponent<MenuHandler> ().mode4LockSprite;
 
 
-		levelOneSelectionPanel = menuHandlerObj.GetComponent<MenuHandler> ().levelOneSelectionMode;
-		levelTwoSelectionPanel = menuHandlerObj.GetComponent<MenuHandler> ().levelTwoSelectionMode;
-		levelThreeSelectionPanel = menuHandlerObj.GetComponent<MenuHandler> ().levelThreeSelectionMode;
-		levelFourSelectionPanel = menuHandlerObj.GetComponent<MenuHandler> ().levelFourSelectionMode;
+		levelOneSelectionPanel = menuFinder.GetComponent<MenuHandler> ().levelOneSelectionMode;
+		levelTwoSelectionPanel = menuFinder.GetComponent<MenuHandler> ().levelTwoSelectionMode;
+		levelThreeSelectionPanel = menuFinder.GetComponent<MenuHandler> ().levelThreeSelectionMode;
+		levelFourSelectionPanel = menuFinder.GetComponent<MenuHandler> ().levelFourSelectionMode;
 
-		lockSp2Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp2Mode1;
-		lockSp3Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp3Mode1;
-		lockSp4Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp4Mode1;
-		lockSp5Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp5Mode1;
-		lockSp6Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp6Mode1;
-		lockSp7Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp7Mode1;
-		lockSp8Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp8Mode1;
-		lockSp9Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp9Mode1;
-		lockSp10Mode1 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp10Mode1;
+		lockSp2Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp2Mode1;
+		lockSp3Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp3Mode1;
+		lockSp4Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp4Mode1;
+		lockSp5Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp5Mode1;
+		lockSp6Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp6Mode1;
+		lockSp7Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp7Mode1;
+		lockSp8Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp8Mode1;
+		lockSp9Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp9Mode1;
+		lockSp10Mode1 = menuFinder.GetComponent<MenuHandler> ().lockSp10Mode1;
 
-		lockSp2Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp2Mode2;
-		lockSp3Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp3Mode2;
-		lockSp4Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp4Mode2;
-		lockSp5Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp5Mode2;
-		lockSp6Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp6Mode2;
-		lockSp7Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp7Mode2;
-		lockSp8Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp8Mode2;
-		lockSp9Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp9Mode2;
-		lockSp10Mode2 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp10Mode2;
+		lockSp2Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp2Mode2;
+		lockSp3Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp3Mode2;
+		lockSp4Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp4Mode2;
+		lockSp5Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp5Mode2;
+		lockSp6Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp6Mode2;
+		lockSp7Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp7Mode2;
+		lockSp8Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp8Mode2;
+		lockSp9Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp9Mode2;
+		lockSp10Mode2 = menuFinder.GetComponent<MenuHandler> ().lockSp10Mode2;
 
-		lockSp2Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp2Mode3;
-		lockSp3Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp3Mode3;
-		lockSp4Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp4Mode3;
-		lockSp5Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp5Mode3;
-		lockSp6Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp6Mode3;
-		lockSp7Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp7Mode3;
-		lockSp8Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp8Mode3;
-		lockSp9Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp9Mode3;
-		lockSp10Mode3 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp10Mode3;
+		lockSp2Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp2Mode3;
+		lockSp3Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp3Mode3;
+		lockSp4Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp4Mode3;
+		lockSp5Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp5Mode3;
+		lockSp6Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp6Mode3;
+		lockSp7Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp7Mode3;
+		lockSp8Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp8Mode3;
+		lockSp9Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp9Mode3;
+		lockSp10Mode3 = menuFinder.GetComponent<MenuHandler> ().lockSp10Mode3;
 
-		lockSp2Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp2Mode4;
-		lockSp3Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp3Mode4;
-		lockSp4Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp4Mode4;
-		lockSp5Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp5Mode4;
-		lockSp6Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp6Mode4;
-		lockSp7Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp7Mode4;
-		lockSp8Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp8Mode4;
-		lockSp9Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp9Mode4;
-		lockSp10Mode4 = menuHandlerObj.GetComponent<MenuHandler> ().lockSp10Mode4;
+		lockSp2Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp2Mode4;
+		lockSp3Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp3Mode4;
+		lockSp4Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp4Mode4;
+		lockSp5Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp5Mode4;
+		lockSp6Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp6Mode4;
+		lockSp7Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp7Mode4;
+		lockSp8Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp8Mode4;
+		lockSp9Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp9Mode4;
+		lockSp10Mode4 = menuFinder.GetComponent<MenuHandler> ().lockSp10Mode4;
 
-		spLoading = menuHandlerObj.GetComponent<MenuHandler> ().loadingSprite;
+		spLoading = menuFinder.GetComponent<MenuHandler> ().loadingSprite;
 
-		soundObj = menuHandlerObj.GetComponent<SoundHandler> ();
+		soundObj = menuFinder.GetComponent<SoundHandler> ();
 	}
 
 	void Update () {
