@@ -12,7 +12,7 @@ public class Score : MonoBehaviour {
 	private GameObject gunView;
 	private GameObject m24Gun;
 	private GameObject radarCamera;
-	private string currentLevelKey;
+	private string modeVisePrefs;
 	public UILabel target;
 	public UILabel killEnemy;
 	private bool isShowAd;
@@ -21,23 +21,23 @@ public class Score : MonoBehaviour {
 		string CurrentModeName=Application.loadedLevelName;
 		if(CurrentModeName=="GamePlayRegion01"){
 
-			currentLevelKey="CurrentLevelInMode1";
+			modeVisePrefs="CurrentLevelInMode1";
 		}else if (CurrentModeName=="SnowScene")
 		{
 
-			currentLevelKey="CurrentLevelInSnowMode";
+			modeVisePrefs="CurrentLevelInSnowMode";
 		}else if (CurrentModeName=="GamePlayRegion04")
 		{
-			currentLevelKey="CurrentLevelInWaterMode";
+			modeVisePrefs="CurrentLevelInWaterMode";
 		}else if(CurrentModeName=="DesertScene")
 		{
-			currentLevelKey="Mode4";
+			modeVisePrefs="Mode4";
 		}
 	}
 	
 	// Use this for initialization
 	void Start () {
-		currentLevelNumber=PlayerPrefs.GetInt(currentLevelKey,1);
+		currentLevelNumber=PlayerPrefs.GetInt(modeVisePrefs,1);
 		AssignKilledTask(currentLevelNumber);
 		noOfEnemiesKilled=0;
 		InvokeRepeating("GameStatusChecker",2f,0.5f);
@@ -71,66 +71,66 @@ public class Score : MonoBehaviour {
 			CancelInvoke("GameStatusChecker");
 			Time.timeScale=0.0F;
 			if(currentLevelNumber==1){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 
 					PlayerPrefs.SetString("Level2Mode1","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level2Mode2","False");
 
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level2Mode3","False");
 
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level2Mode4","False");
 
 				}
 			}else if(currentLevelNumber==2){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 					
 					PlayerPrefs.SetString("Level3Mode1","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level3Mode2","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level3Mode3","False");
 					
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level3Mode4","False");
 					
 				}
 
 
 			}else if(currentLevelNumber==3){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 					
 					PlayerPrefs.SetString("Level4Mode1","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level4Mode2","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level4Mode3","False");
 					
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level4Mode4","False");
 					
 				}
 
 			
 			}else if(currentLevelNumber==4){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 					
 					PlayerPrefs.SetString("Level5Mode1","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level5Mode2","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level5Mode3","False");
 					
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level5Mode4","False");
 					
 				}
@@ -138,94 +138,94 @@ public class Score : MonoBehaviour {
 			
 
 			}else if(currentLevelNumber==5){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 					
 					PlayerPrefs.SetString("Level6Mode1","False");
 					PlayerPrefs.SetString("ModeTwoLock","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level6Mode2","False");
 					PlayerPrefs.SetString("ModeThreeLock","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level6Mode3","False");
 					PlayerPrefs.SetString("ModeFourLock","False");
 					
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level6Mode4","False");
 					
 				}
 
 			}else if(currentLevelNumber==6){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 					
 					PlayerPrefs.SetString("Level7Mode1","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level7Mode2","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level7Mode3","False");
 					
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level7Mode4","False");
 					
 				}
 			}else if(currentLevelNumber==7){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 					
 					PlayerPrefs.SetString("Level8Mode1","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level8Mode2","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level8Mode3","False");
 					
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level8Mode4","False");
 					
 				}
 			}else if(currentLevelNumber==8){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 					
 					PlayerPrefs.SetString("Level9Mode1","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level9Mode2","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level9Mode3","False");
 					
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level9Mode4","False");
 					
 				}
 
 			}else if(currentLevelNumber==9){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 					
 					PlayerPrefs.SetString("Level10Mode1","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("Level10Mode2","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("Level10Mode3","False");
 					
-				}else if(currentLevelKey=="Mode4"){
+				}else if(modeVisePrefs=="Mode4"){
 					PlayerPrefs.SetString("Level10Mode4","False");
 					
 				}
 			}else if(currentLevelNumber==10){
-				if(currentLevelKey=="CurrentLevelInMode1"){
+				if(modeVisePrefs=="CurrentLevelInMode1"){
 
 					PlayerPrefs.SetString("ModeTwoLock","False");
-				}else if(currentLevelKey=="CurrentLevelInSnowMode")
+				}else if(modeVisePrefs=="CurrentLevelInSnowMode")
 				{
 					PlayerPrefs.SetString("ModeThreeLock","False");
 					
-				}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+				}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 					PlayerPrefs.SetString("ModeFourLock","False");
 					
 				}
@@ -235,106 +235,106 @@ public class Score : MonoBehaviour {
 	}
 	void AssignKilledTask(int num){
 		if(currentLevelNumber ==1){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=7;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=7;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=5;
 			}else{
 				needToKillInLevel=4;
 			}
 
 		}else if(currentLevelNumber==2){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=9;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=9;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=9;
 			}else{
 				needToKillInLevel=6;
 			}
 		}else if(currentLevelNumber==3){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=12;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=12;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=12;
 			}else{
 				needToKillInLevel=9;
 			}
 
 		}else if(currentLevelNumber==4){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=13;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=13;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=12;
 			}else{
 				needToKillInLevel=11;
 			}
 
 		}else if(currentLevelNumber==5){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=12;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=12;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=11;
 			}else{
 				needToKillInLevel=10;
 			}
 
 		}else if(currentLevelNumber==6){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=15;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=15;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=14;
 			}else{
 				needToKillInLevel=12;
 			}
 
 		}else if(currentLevelNumber==7){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=17;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=17;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=17;
 			}else{
 				needToKillInLevel=17;
 			}
 		}else if(currentLevelNumber==8){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=18;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=18;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=18;
 			}else{
 				needToKillInLevel=17;
 			}
 		}else if(currentLevelNumber==9){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=19;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=19;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=18;
 			}else{
 				needToKillInLevel=17;
 			}
 		}else if(currentLevelNumber==10){
-			if(currentLevelKey=="Mode4"){
+			if(modeVisePrefs=="Mode4"){
 				needToKillInLevel=21;
-			}else if(currentLevelKey=="CurrentLevelInWaterMode"){
+			}else if(modeVisePrefs=="CurrentLevelInWaterMode"){
 				needToKillInLevel=21;
-			}else if (currentLevelKey=="CurrentLevelInSnowMode"){
+			}else if (modeVisePrefs=="CurrentLevelInSnowMode"){
 				needToKillInLevel=21;
 			}else{
 				needToKillInLevel=20;
